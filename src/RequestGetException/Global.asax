@@ -1,0 +1,1 @@
+<%@ Application Inherits="RequestGetException.WebApiApplication" Language="C#" %>
