@@ -46,8 +46,8 @@ namespace System.Data.OracleClient
 
         public OracleParameter AddWithValue(string parameterName, object value)
         {
-            var parameter = new OracleParameter { ParameterName = parameterName, OracleType = OracleType.VarChar, Value = value };
-            Add(parameter);
+            OracleParameter parameter = Add(parameterName, OracleType.VarChar);
+            parameter.Value = value;
             return parameter;
         }
     }
