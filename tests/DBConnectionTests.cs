@@ -56,9 +56,10 @@ namespace Tests
         }
 
         [Fact]
-        public void GetDataOnAnUnknownProcedureGivesAnEmptyDataSet()
+        public void GetDataOnAnUnknownProcedureGivesAnEmptyDataSetAndLogs()
         {
             Assert.Empty(db.GetData("SP_NO_SUCH_PROCEDURE", "P_TXNID", txnId).Tables);
+            Assert.Contains("SP_NO_SUCH_PROCEDURE", File.ReadAllText(Path.Combine(LogFolder, $"Log_{DateTime.Now:yyyyMMdd}.txt")));
             // An odd count binds nothing, and still ends in the call.
             Assert.Empty(db.GetData("SP_NO_SUCH_PROCEDURE", "P_TXNID").Tables);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -42,6 +43,16 @@ namespace Tests
             string file = Assert.Single(Directory.GetFiles(folder));
             Assert.Matches(new Regex(@"Request_\d{8}_\d{6}\.txt$"), file);
             Assert.Contains("<RespPay>body-1</RespPay>", File.ReadAllLines(file));
+        }
+
+        [Fact]
+        public void ConcurrentPostsKeepEveryBody()
+        {
+            string body = new string('x', 1 << 20);
+            Parallel.For(0, 20, i => Assert.Equal(HttpStatusCode.Accepted, Post(new StringContent(i + body)).StatusCode));
+
+            string folder = Path.Combine(Root, DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd"));
+            Assert.Equal(20, Directory.GetFiles(folder).SelectMany(File.ReadAllLines).Count());
         }
 
         [Fact]

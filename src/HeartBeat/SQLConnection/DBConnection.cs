@@ -30,8 +30,7 @@ namespace HeartBeat.SQLConnection
         /// <returns></returns>
         public int CheckConnection()
         {
-            // Returns 1 only when Open succeeds and 0 on any exception. The exception itself is
-            // not logged, so a failure gives no cause.
+            // Returns 1 only when Open succeeds and 0 on any exception, which is logged.
             int ret_val = 0;
             using (OracleConnection conn = new OracleConnection(connectionstring))
             {
@@ -43,6 +42,7 @@ namespace HeartBeat.SQLConnection
                 }
                 catch (Exception ex)
                 {
+                    obj_log.WriteApplicationLog("DB", "DBConnection", "CheckConnection", "Exception : " + ex.ToString());
                     ret_val = 0;
                 }
             }
@@ -89,8 +89,8 @@ namespace HeartBeat.SQLConnection
                 }
                 catch (Exception ex)
                 {
-                    // On failure the exception is swallowed and an empty DataSet is returned, so
-                    // callers cannot tell an error apart from no rows.
+                    // On failure the exception is logged and a DataSet with no tables is returned.
+                    obj_log.WriteApplicationLog("DB", "DBConnection", ProcName, "Exception : " + ex.ToString());
                     myCmd.Dispose();
                     if (OraAdap != null)
                     {

@@ -10,6 +10,8 @@ namespace RequestGetException.Controllers
     public class GetQueryExceptionController : ApiController
     {
         ClsMaintainLog obj_log = new ClsMaintainLog();
+        // One lock for all requests, so appends to the same per-second file do not collide.
+        static readonly object fileLock = new object();
         /// <summary>
         /// This is read when each controller instance is created. A missing TestMode key throws a
         /// NullReferenceException on construction.
@@ -46,11 +48,12 @@ namespace RequestGetException.Controllers
         {
             try
             {
-                // The folder is dated D:\UPITXN\yyyy\MM\dd. Now is read several times, so a call
-                // made at midnight could mix two dates.
+                // The folder is dated D:\UPITXN\yyyy\MM\dd. Now is read once, so the folder and the
+                // file name carry the same date.
+                DateTime now = DateTime.Now;
                 string basePath = Path.Combine("D:\\UPITXN",
-                                               DateTime.Now.ToString("yyyy"),
-                                               DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd"));
+                                               now.ToString("yyyy"),
+                                               now.ToString("MM"), now.ToString("dd"));
 
                 if (!Directory.Exists(basePath))
                 {
@@ -60,9 +63,12 @@ namespace RequestGetException.Controllers
                 // The file name has one-second resolution. Requests in the same second append to
                 // the same file, one line each.
                 string filePath = Path.Combine(basePath,
-                                               $"Request_{DateTime.Now:yyyyMMdd_HHmmss}.txt");
+                                               $"Request_{now:yyyyMMdd_HHmmss}.txt");
 
-                File.AppendAllText(filePath, data + Environment.NewLine);
+                lock (fileLock)
+                {
+                    File.AppendAllText(filePath, data + Environment.NewLine);
+                }
             }
             catch (Exception ex)
             {
