@@ -27,6 +27,11 @@ namespace Tests
             }
         }
 
+        static string TodaysLog()
+        {
+            return File.ReadAllText(Path.Combine(LogFolder, $"Log_{DateTime.Now:yyyyMMdd}.txt"));
+        }
+
         [Fact]
         public void CheckConnectionGivesOneWhenTheDatabaseOpens()
         {
@@ -52,14 +57,14 @@ namespace Tests
         {
             // Longer than the TXNID column, which the database refuses.
             Assert.Equal(-1, db.SaveData(new DBparams { P_TXNID = new string('9', 60) }));
-            Assert.Contains("SP_UPD_PLAZA_REQPAY_RESP", File.ReadAllText(Path.Combine(LogFolder, $"Log_{DateTime.Now:yyyyMMdd}.txt")));
+            Assert.Contains("SP_UPD_PLAZA_REQPAY_RESP", TodaysLog());
         }
 
         [Fact]
         public void GetDataOnAnUnknownProcedureGivesAnEmptyDataSetAndLogs()
         {
             Assert.Empty(db.GetData("SP_NO_SUCH_PROCEDURE", "P_TXNID", txnId).Tables);
-            Assert.Contains("SP_NO_SUCH_PROCEDURE", File.ReadAllText(Path.Combine(LogFolder, $"Log_{DateTime.Now:yyyyMMdd}.txt")));
+            Assert.Contains("SP_NO_SUCH_PROCEDURE", TodaysLog());
             // An odd count binds nothing, and still ends in the call.
             Assert.Empty(db.GetData("SP_NO_SUCH_PROCEDURE", "P_TXNID").Tables);
         }

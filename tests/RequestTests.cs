@@ -29,6 +29,11 @@ namespace Tests
             }
         }
 
+        static string TodaysFolder()
+        {
+            return Path.Combine(Root, DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd"));
+        }
+
         static string TodaysLog()
         {
             return File.ReadAllText(Path.Combine(LogFolder, $"Log_{DateTime.Now:yyyyMMdd}.txt"));
@@ -39,7 +44,7 @@ namespace Tests
         {
             Assert.Equal(HttpStatusCode.Accepted, Post(new StringContent("<RespPay>body-1</RespPay>")).StatusCode);
 
-            string folder = Path.Combine(Root, DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd"));
+            string folder = TodaysFolder();
             string file = Assert.Single(Directory.GetFiles(folder));
             Assert.Matches(new Regex(@"Request_\d{8}_\d{6}\.txt$"), file);
             Assert.Contains("<RespPay>body-1</RespPay>", File.ReadAllLines(file));
@@ -51,7 +56,7 @@ namespace Tests
             string body = new string('x', 1 << 20);
             Parallel.For(0, 20, i => Assert.Equal(HttpStatusCode.Accepted, Post(new StringContent(i + body)).StatusCode));
 
-            string folder = Path.Combine(Root, DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd"));
+            string folder = TodaysFolder();
             Assert.Equal(20, Directory.GetFiles(folder).SelectMany(File.ReadAllLines).Count());
         }
 
