@@ -16,7 +16,7 @@ namespace RequestGetException.Controllers
         /// This is read when each controller instance is created. A missing TestMode key throws a
         /// NullReferenceException on construction.
         /// </summary>
-        string TestMode = ConfigurationManager.AppSettings["TestMode"].ToString().ToLower();
+        string TestMode = ConfigurationManager.AppSettings["TestMode"].ToLower();
        
         [HttpPost]
         [Route("")]
