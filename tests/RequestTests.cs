@@ -31,7 +31,8 @@ namespace Tests
 
         static string TodaysFolder()
         {
-            return Path.Combine(Root, DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd"));
+            DateTime now = DateTime.Now;
+            return Path.Combine(Root, now.ToString("yyyy"), now.ToString("MM"), now.ToString("dd"));
         }
 
         static string TodaysLog()
